@@ -1,0 +1,9 @@
+using System.Web;
+
+namespace EAD_PROJECT_MVC.Models
+{
+    public interface IHomeAction
+    {
+        Pet[] findPetByType(string type);
+    }
+}
