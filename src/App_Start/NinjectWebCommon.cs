@@ -6,6 +6,8 @@ using Microsoft.Web.Infrastructure.DynamicModuleHelper;
 using Ninject;
 using Ninject.Web.Common;
 
+[assembly: PreApplicationStartMethod(typeof(EAD_PROJECT_MVC.App_Start.NinjectWebCommon), "Start")]
+
 namespace EAD_PROJECT_MVC.App_Start
 {
     using EAD_PROJECT_MVC.Models;
@@ -49,6 +51,10 @@ namespace EAD_PROJECT_MVC.App_Start
             kernel.Bind<IAccount>().To<CAccount>();
             kernel.Bind<IAdmin>().To<CAdmin>();
             kernel.Bind<IProduct>().To<CProduct>();
+            kernel.Bind<IUserActions>().To<UserRepository>();
+            kernel.Bind<IOrderActions>().To<OrderRepository>();
+            kernel.Bind<IPetActions>().To<PetRepository>();
+            kernel.Bind<ISearchActions>().To<SearchRepository>();
         }        
     }
 }

@@ -28,8 +28,8 @@ namespace EAD_PROJECT_MVC.Controllers
             Order order = new Order()
             {
                 Address = address,
-                Cardno = visaCard,
-                Mobileno = mobile,
+                CardNo = visaCard,
+                Mobile = mobile,
                 Quantity = quantity,
                 Price = (int)pet.price * quantity,
                 OrderDate = DateTime.Now,

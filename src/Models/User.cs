@@ -30,6 +30,8 @@ namespace EAD_PROJECT_MVC.Models
         /// An int, with no validation attributes and no comparison against Password.
         /// </summary>
         public int ConformPassword { get; set; }
+        public System.DateTime LastLoginDate { get; set; }
+        public System.DateTime JoinDate { get; set; }
 
         public virtual ICollection<Order> Orders { get; set; }
     }

@@ -1,0 +1,1 @@
+<%@ Application Codebehind="Global.asax.cs" Inherits="EAD_PROJECT_MVC.MvcApplication" Language="C#" %>
