@@ -96,6 +96,7 @@ namespace EAD_PROJECT_MVC.Controllers
         public ViewResult wrongdetails(int id)
         {
             Pet pet = ipa.findPetById(id);
+            Session["url"] = "Details/" + id;
             return View(pet);
         }
     }

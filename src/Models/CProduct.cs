@@ -61,8 +61,7 @@ namespace EAD_PROJECT_MVC.Models
         }
         public List<Product> Sumsung()
         {
-            // This method filters on "Boxers", not on the brand its name suggests.
-            var pr = pdb.Products.Where(Product =>Product.Catagory.Equals("Boxers") && Product.Type.Equals("Tab"));
+            var pr = pdb.Products.Where(Product =>Product.Catagory.Equals("Sumsung") && Product.Type.Equals("Tab"));
             return pr.ToList();
         }
         public List<Product> DataWind()
