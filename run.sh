@@ -56,6 +56,6 @@ cp -r src "$site"
 rm -rf "$site/App_Data/Shop.db" "$site/App_Data/nginx"
 serve "$site" 8090
 trap 'kill $pids 2>/dev/null; rm -rf "$tmp"' EXIT
-for i in $(seq 60); do curl -s -o /dev/null http://127.0.0.1:8090/ && break; sleep 1; done
+for i in $(seq 60); do curl -sf -o /dev/null http://127.0.0.1:8090/ && break; sleep 1; done
 runner=$(ls -d ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472)
 SHOP_URL=http://127.0.0.1:8090 SHOP_DB="$site/App_Data/Shop.db" mono "$runner/xunit.console.exe" tests/bin/Tests.dll
