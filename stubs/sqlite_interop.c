@@ -105,16 +105,12 @@ static void last_rows_affected(sqlite3_context *context, int argc, sqlite3_value
     sqlite3_result_int(context, sqlite3_changes(sqlite3_context_db_handle(context)));
 }
 
-static int opened(int rc, sqlite3 *db)
-{
-    if (rc == SQLITE_OK)
-        sqlite3_create_function(db, "last_rows_affected", 0, SQLITE_UTF8, 0, last_rows_affected, 0, 0);
-    return rc;
-}
-
 int sqlite3_open_interop(const char *filename, const char *vfs, int flags, int extFuncs, sqlite3 **db)
 {
-    return opened(sqlite3_open_v2(filename, db, flags, vfs && *vfs ? vfs : 0), *db);
+    int rc = sqlite3_open_v2(filename, db, flags, vfs && *vfs ? vfs : 0);
+    if (rc == SQLITE_OK)
+        sqlite3_create_function(*db, "last_rows_affected", 0, SQLITE_UTF8, 0, last_rows_affected, 0, 0);
+    return rc;
 }
 
 int sqlite3_open16_interop(const char *filename, const char *vfs, int flags, int extFuncs, sqlite3 **db)
