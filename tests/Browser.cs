@@ -22,9 +22,11 @@ namespace Tests
             BaseAddress = new Uri(Environment.GetEnvironmentVariable("SHOP_URL"))
         };
 
-        public HttpStatusCode Status(string path)
+        /// <summary>The status of a GET, or of a POST of the form fields when they are given.</summary>
+        public HttpStatusCode Status(string path, string fields = null)
         {
-            return client.GetAsync(path).Result.StatusCode;
+            var response = fields == null ? client.GetAsync(path) : client.PostAsync(path, new StringContent(fields, Encoding.UTF8, "application/x-www-form-urlencoded"));
+            return response.Result.StatusCode;
         }
 
         /// <summary>Where the page redirects to, else the page.</summary>
@@ -87,6 +89,15 @@ namespace Tests
         public static string AddUser(string name, string password)
         {
             return Sql($"insert into Users(Name, Email, Password, LastLoginDate, JoinDate) values ('{name}', '{name}@shop.com', '{password}', '2026-01-01 00:00:00', '2026-01-01 00:00:00'); select last_insert_rowid();");
+        }
+
+        /// <summary>A session of a new admin who is logged in.</summary>
+        public static Browser LoggedInAdmin(string name)
+        {
+            Sql($"insert into AdminUsers(Name, Email, Password) values ('{name}', '{name}@shop.com', 'adminpass1');");
+            var browser = new Browser();
+            Assert.Equal("/Admin/AfterLogin", browser.Post("/Admin/LoginInfo", "Name=" + name + "&Password=adminpass1"));
+            return browser;
         }
 
         /// <summary>A session of a user who is logged in through the given controller's LoginInfo.</summary>

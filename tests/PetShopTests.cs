@@ -17,7 +17,9 @@ namespace Tests
             Assert.Equal("\"Username is available\"", browser.Get("/Login/checkUserName?name=nobodyYet"));
             Assert.Equal("/", browser.Get("/Login/Logout"));
             Assert.Equal("/Login/WrongLogin", browser.Post("/Login/LoginInfo", "Name=petOwner&Password=wrong"));
+            Sql("update Users set LastLoginDate = '2026-01-01 00:00:00' where Name = 'petOwner';");
             Assert.Equal("/", browser.Post("/Login/LoginInfo", "Name=petOwner&Password=password1"));
+            Assert.Equal("1", Sql("select count(*) from Users where Name = 'petOwner' and LastLoginDate > '2026-01-02';"));
         }
 
         [Fact]
@@ -57,6 +59,7 @@ namespace Tests
             Assert.Contains("action=\"/Order/LoginInfo\"", browser.Get("/Pet/wrongdetails/" + id));
             Assert.Equal("/Order/WrongLogin", browser.Post("/Order/LoginInfo", "Name=catLover&Password=wrong"));
             Assert.Equal("/Pet/Details/" + id, browser.Post("/Order/LoginInfo", "Name=catLover&Password=password1"));
+            Assert.Equal("1", Sql("select count(*) from Users where Name = 'catLover' and LastLoginDate > '2026-01-02';"));
             Assert.Contains("action=\"/Order/LoginInfo\"", browser.Get("/Order/Login"));
         }
 

@@ -131,7 +131,9 @@ namespace Tests
         [Fact]
         public void AdminAddsUpdatesAndDeletesAUser()
         {
-            var browser = new Browser();
+            Assert.Equal("/Admin/Login", new Browser().Post("/Admin/AddtionOfUser", "Name=managed&Email=managed@shop.com&Password=password1"));
+            Assert.Equal("0", Sql("select count(*) from Users where Name = 'managed';"));
+            var browser = LoggedInAdmin("userAdmin");
             Assert.Equal("/Admin/GetListOfUsers", browser.Post("/Admin/AddtionOfUser", "Name=managed&Email=managed@shop.com&Password=password1"));
             var id = Sql("select UID from Users where Name = 'managed';");
             Assert.Contains("managed@shop.com", browser.Get("/Admin/GetListOfUsers"));
@@ -139,6 +141,9 @@ namespace Tests
             Assert.Contains("value=\"managed\"", browser.Get("/Admin/UpdateUser/" + id));
             browser.Post("/Admin/UpdateUserConform/" + id, "Name=renamed&Email=renamed@shop.com&Password=password2");
             Assert.Equal("renamed|renamed@shop.com|password2", Sql($"select Name, Email, Password from Users where UID = {id};"));
+            Assert.Equal("/Admin/Login", new Browser().Post("/Admin/UpdateUserConform/" + id, "Name=taken&Email=taken@shop.com&Password=password3"));
+            Assert.Equal("/Admin/Login", new Browser().Get("/Admin/DeleteUser/" + id));
+            Assert.Equal("renamed", Sql($"select Name from Users where UID = {id};"));
             Assert.Contains("/Admin/DeleteUser/" + id, browser.Get("/Admin/DeleteUserHelper"));
             Assert.Equal("/Admin/GetListOfUsers", browser.Get("/Admin/DeleteUser/" + id));
             Assert.Equal("0", Sql($"select count(*) from Users where UID = {id};"));
@@ -147,7 +152,9 @@ namespace Tests
         [Fact]
         public void AdminAddsUpdatesAndDeletesAProduct()
         {
-            var browser = new Browser();
+            Assert.Equal("/Admin/Login", new Browser().Post("/Admin/AdditionOfProducts", "Name=Stocked&Type=Tab&Catagory=HP&Desciption=4&Imgae=a.jpg&iconImage=b.jpg&price=90"));
+            Assert.Equal("0", Sql("select count(*) from Products where Name = 'Stocked';"));
+            var browser = LoggedInAdmin("productAdmin");
             Assert.Equal("/Admin/GetListOfProduct", browser.Post("/Admin/AdditionOfProducts", "Name=Stocked&Type=Tab&Catagory=HP&Desciption=4&Imgae=a.jpg&iconImage=b.jpg&price=90"));
             var id = Sql("select PID from Products where Name = 'Stocked';");
             Assert.Contains("Stocked", browser.Get("/Admin/GetListOfProduct"));
@@ -155,16 +162,22 @@ namespace Tests
             Assert.Contains("value=\"Stocked\"", browser.Get("/Admin/UpdateProduct/" + id));
             browser.Post("/Admin/UpdateProductConform/" + id, "Name=Restocked&Type=Tab&Catagory=Apple&Desciption=6&Imgae=c.jpg&iconImage=d.jpg&price=95");
             Assert.Equal("Restocked|Apple     |6|95", Sql($"select Name, Catagory, Desciption, price from Products where PID = {id};"));
+            Assert.Equal("/Admin/Login", new Browser().Post("/Admin/UpdateProductConform/" + id, "Name=Taken&Type=Tab&Catagory=HP&Desciption=1&Imgae=e.jpg&iconImage=f.jpg&price=1"));
+            Assert.Equal("/Admin/Login", new Browser().Get("/Admin/DeleteProducts/" + id));
+            Assert.Equal("Restocked", Sql($"select Name from Products where PID = {id};"));
             Assert.Contains("/Admin/DeleteProducts/" + id, browser.Get("/Admin/DeleteProductHelper"));
             Assert.Equal("/Admin/GetListOfProduct", browser.Get("/Admin/DeleteProducts/" + id));
             Assert.Equal("0", Sql($"select count(*) from Products where PID = {id};"));
         }
 
         [Fact]
-        public void AdminUpdateOfAnUnknownIdIsNotFound()
+        public void AdminUpdateOfAnUnknownIdFails()
         {
             Assert.Equal(HttpStatusCode.NotFound, new Browser().Status("/Admin/UpdateUser/999999"));
             Assert.Equal(HttpStatusCode.NotFound, new Browser().Status("/Admin/UpdateProduct/999999"));
+            var browser = LoggedInAdmin("unknownAdmin");
+            Assert.Equal(HttpStatusCode.InternalServerError, browser.Status("/Admin/UpdateUserConform/999999", "Name=ghost&Email=ghost@shop.com&Password=password1"));
+            Assert.Equal(HttpStatusCode.InternalServerError, browser.Status("/Admin/UpdateProductConform/999999", "Name=Ghost&Type=Tab&Catagory=HP&Desciption=1&price=1"));
         }
     }
 }

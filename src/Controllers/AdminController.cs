@@ -90,12 +90,14 @@ namespace EAD_PROJECT_MVC.Controllers
         [HttpPost]
         public ActionResult UpdateUserConform(int id, User user)
         {
+            if (Session["aname"] == null) return RedirectToAction("Login");
             ia.UpdateUser(id, user);
             return RedirectToAction("GetListOfUsers");
         }
 
         public ActionResult DeleteUser(int id)
         {
+            if (Session["aname"] == null) return RedirectToAction("Login");
             User user = ia.FindUserById(id);
             ia.DeleteUser(user);
             return RedirectToAction("GetListOfUsers");
@@ -113,6 +115,7 @@ namespace EAD_PROJECT_MVC.Controllers
 
         public ActionResult AddtionOfUser(User u)
         {
+            if (Session["aname"] == null) return RedirectToAction("Login");
             ia.AddUser(u);
             return RedirectToAction("GetListOfUsers");
         }
@@ -124,6 +127,7 @@ namespace EAD_PROJECT_MVC.Controllers
 
         public ActionResult DeleteProducts(int id)
         {
+            if (Session["aname"] == null) return RedirectToAction("Login");
             Product p = ia.FindProductById(id);
 
             ia.DeleteProducts(p);
@@ -137,6 +141,7 @@ namespace EAD_PROJECT_MVC.Controllers
 
         public ActionResult AdditionOfProducts(Product p)
         {
+            if (Session["aname"] == null) return RedirectToAction("Login");
             ia.AddProduct(p);
             return RedirectToAction("GetListOfProduct");
         }
@@ -155,6 +160,7 @@ namespace EAD_PROJECT_MVC.Controllers
         [HttpPost]
         public ActionResult UpdateProductConform(int id, Product p)
         {
+            if (Session["aname"] == null) return RedirectToAction("Login");
             ia.UpdateProduct(id, p);
             return RedirectToAction("GetListOfProduct");
         }

@@ -41,7 +41,7 @@ namespace EAD_PROJECT_MVC.Controllers
             Session["name"] = us.Name;
             Session["id"] = us.UID;
             us.LastLoginDate = DateTime.Now;
-
+            iua.saveUserChanges();
             return RedirectToAction("index", "Home");
         }
         [ValidateAntiForgeryToken]

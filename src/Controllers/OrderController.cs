@@ -65,6 +65,7 @@ namespace EAD_PROJECT_MVC.Controllers
             Session["name"] = us.Name;
             Session["id"] = us.UID;
             us.LastLoginDate = DateTime.Now;
+            ioa.saveChanges();
             string s = (string)Session["url"];
             return RedirectToAction(s, "Pet");
         }

@@ -11,7 +11,6 @@ namespace EAD_PROJECT_MVC.Models
         public Pet findPetById(int id)
         {
             Pet pet = mdb.Pets.Find(id);
-            mdb.Dispose();
             return pet;
         }
         public void updatePet(Pet pet)
@@ -33,6 +32,7 @@ namespace EAD_PROJECT_MVC.Models
             catch (Exception e)
             {
                 e.StackTrace.ToString();
+                throw;
             }
 
         }

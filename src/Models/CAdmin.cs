@@ -47,7 +47,7 @@ namespace EAD_PROJECT_MVC.Models
             }
             catch(Exception)
             {
-
+                throw;
             }
         }
         public void UpdateUser(int id, User ne)
@@ -65,7 +65,7 @@ namespace EAD_PROJECT_MVC.Models
             }
             catch(Exception)
             {
-
+                throw;
             }
         }
 
