@@ -120,10 +120,8 @@ namespace Tests
         [Fact]
         public void AdminLogsInAndOut()
         {
-            Sql("insert into AdminUsers(Name, Email, Password) values ('boss', 'boss@shop.com', 'bosspass1');");
-            var browser = new Browser();
-            Assert.Equal("/Admin/WrongLogin", browser.Post("/Admin/LoginInfo", "Name=boss&Password=wrong"));
-            Assert.Equal("/Admin/AfterLogin", browser.Post("/Admin/LoginInfo", "Name=boss&Password=bosspass1"));
+            var browser = LoggedInAdmin("boss");
+            Assert.Equal("/Admin/WrongLogin", new Browser().Post("/Admin/LoginInfo", "Name=boss&Password=wrong"));
             Assert.Contains("/Admin/GetListOfProduct", browser.Get("/Admin/AfterLogin"));
             Assert.Equal("/Admin", browser.Get("/Admin/Logout"));
         }
