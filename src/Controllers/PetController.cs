@@ -13,78 +13,66 @@ namespace EAD_PROJECT_MVC.Controllers
         }
         public ViewResult Poodles()
         {
-            var poodles = ipa.getPets("dog", "Poodles");
-            return View(poodles);
+            return View(ipa.getPets("dog", "Poodles"));
         }
 
         public ViewResult Bulldogs()
         {
-            var poodles = ipa.getPets("dog", "Bully");
-            return View(poodles);
+            return View(ipa.getPets("dog", "Bully"));
         }
 
         public ViewResult Dachshunds()
         {
-            var poodles = ipa.getPets("dog", "Dachshunds");
-            return View(poodles);
+            return View(ipa.getPets("dog", "Dachshunds"));
         }
 
         public ViewResult Beagles()
         {
-            var poodles = ipa.getPets("dog", "Beagles");
-            return View(poodles);
+            return View(ipa.getPets("dog", "Beagles"));
         }
 
         public ViewResult Boxers()
         {
-            var poodles = ipa.getPets("dog", "Boxers");
-            return View(poodles);
+            return View(ipa.getPets("dog", "Boxers"));
 
         }
 
         public ViewResult Bengal()
         {
-            var poodles = ipa.getPets("cat", "Bengal");
-            return View(poodles);
+            return View(ipa.getPets("cat", "Bengal"));
         }
 
 
         public ViewResult Birman()
         {
-            var poodles = ipa.getPets("cat", "Birman");
-            return View(poodles);
+            return View(ipa.getPets("cat", "Birman"));
         }
 
         public ViewResult Bombay()
         {
-            var poodles = ipa.getPets("cat", "Bombay");
-            return View(poodles);
+            return View(ipa.getPets("cat", "Bombay"));
         }
 
 
         public ViewResult Burmese()
         {
-            var poodles = ipa.getPets("cat", "Burmese");
-            return View(poodles);
+            return View(ipa.getPets("cat", "Burmese"));
         }
 
         public ViewResult Lovebirds()
         {
-            var poodles = ipa.getPets("parrot", "Lovebirds");
-            return View(poodles);
+            return View(ipa.getPets("parrot", "Lovebirds"));
         }
 
 
         public ViewResult Caiquess()
         {
-            var poodles = ipa.getPets("parrot", "Caiquess");
-            return View(poodles);
+            return View(ipa.getPets("parrot", "Caiquess"));
         }
 
         public ViewResult Parrotlets()
         {
-            var poodles = ipa.getPets("parrot", "Parrotlets");
-            return View(poodles);
+            return View(ipa.getPets("parrot", "Parrotlets"));
         }
 
         public ViewResult Details(int id)
