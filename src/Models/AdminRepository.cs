@@ -10,8 +10,7 @@ namespace EAD_PROJECT_MVC.Models
         MyDbLink mdb = new MyDbLink();
         public Pet findPetById(int id)
         {
-            Pet pet = mdb.Pets.Find(id);
-            return pet;
+            return mdb.Pets.Find(id);
         }
         public void updatePet(Pet pet)
         {

@@ -10,10 +10,7 @@ namespace EAD_PROJECT_MVC.Models
         DBE db = new DBE();
         public User Login(User u)
         {
-            User U1 = new User();
-            U1 = db.Users.SingleOrDefault(x => x.Name.Equals(u.Name) && x.Password.Equals(u.Password));
-            
-            return U1;
+            return db.Users.SingleOrDefault(x => x.Name.Equals(u.Name) && x.Password.Equals(u.Password));
 
         }
         public void AddUser(User u)
@@ -25,8 +22,7 @@ namespace EAD_PROJECT_MVC.Models
         }
         public List<User> AllUsers()
         {
-            List<User> u = db.Users.ToList();
-            return u;
+            return db.Users.ToList();
         }
         
     }

@@ -20,8 +20,7 @@ namespace EAD_PROJECT_MVC.Models
 
         public List<Product> ListOfProducts()
         {
-            List<Product> list = db.Products.ToList();
-            return list;
+            return db.Products.ToList();
         }
 
        

@@ -9,8 +9,7 @@ namespace EAD_PROJECT_MVC.Models
         MyDbLink pdb = new MyDbLink();
         public Pet[] findPetByType(string type)
         {
-            Pet[] pets = (from x in pdb.Pets where x.Type.Equals(type) orderby x.Date select x).ToArray();
-            return pets;
+            return (from x in pdb.Pets where x.Type.Equals(type) orderby x.Date select x).ToArray();
         }
     }
 }
