@@ -31,48 +31,39 @@ namespace EAD_PROJECT_MVC.Models
         {
             // Unlike DellObject, every other brand method returns only products whose Type is
             // "Tab".
-            var pr = pdb.Products.Where(Product=> Product.Catagory.Equals("Ainol") && Product.Type.Equals("Tab"));
-            return pr.ToList();
+            return pdb.Products.Where(x => x.Catagory.Equals("Ainol") && x.Type.Equals("Tab")).ToList();
         }
         public List<Product> HP()
         {
-            var pr = pdb.Products.Where(Product => Product.Catagory.Equals("HP") && Product.Type.Equals("Tab"));
-            return pr.ToList();
+            return pdb.Products.Where(x => x.Catagory.Equals("HP") && x.Type.Equals("Tab")).ToList();
         }
         public List<Product> Dany()
         {
-            var pr = pdb.Products.Where(Product =>Product.Catagory.Equals("Dany")&& Product.Type.Equals("Tab"));
-            return pr.ToList();
+            return pdb.Products.Where(x => x.Catagory.Equals("Dany")&& x.Type.Equals("Tab")).ToList();
         }
         public List<Product> Hero()
         {
-            var pr = pdb.Products.Where(Product => Product.Catagory.Equals("hero")&& Product.Type.Equals("Tab"));
-            return pr.ToList();
+            return pdb.Products.Where(x => x.Catagory.Equals("hero")&& x.Type.Equals("Tab")).ToList();
         }
         public List<Product> IBall()
         {
-            var pr = pdb.Products.Where(Product =>Product.Catagory.Equals("IBall") && Product.Type.Equals("Tab"));
-            return pr.ToList();
+            return pdb.Products.Where(x => x.Catagory.Equals("IBall") && x.Type.Equals("Tab")).ToList();
         }
         public List<Product> Micromax()
         {
-            var pr = pdb.Products.Where(Product => Product.Catagory.Equals("Micromax") && Product.Type.Equals("Tab"));
-            return pr.ToList();
+            return pdb.Products.Where(x => x.Catagory.Equals("Micromax") && x.Type.Equals("Tab")).ToList();
         }
         public List<Product> Sumsung()
         {
-            var pr = pdb.Products.Where(Product =>Product.Catagory.Equals("Sumsung") && Product.Type.Equals("Tab"));
-            return pr.ToList();
+            return pdb.Products.Where(x => x.Catagory.Equals("Sumsung") && x.Type.Equals("Tab")).ToList();
         }
         public List<Product> DataWind()
         {
-            var pr = pdb.Products.Where(Product =>Product.Catagory.Equals("DataWind") && Product.Type.Equals("Tab"));
-            return pr.ToList();
+            return pdb.Products.Where(x => x.Catagory.Equals("DataWind") && x.Type.Equals("Tab")).ToList();
         }
         public List<Product> Apple()
         {
-            var pr = pdb.Products.Where(Product =>Product.Catagory.Equals("Apple") && Product.Type.Equals("Tab"));
-            return pr.ToList();
+            return pdb.Products.Where(x => x.Catagory.Equals("Apple") && x.Type.Equals("Tab")).ToList();
         }
         public Product[] getProductByName(string name)
         {
