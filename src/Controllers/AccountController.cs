@@ -79,15 +79,15 @@ namespace EAD_PROJECT_MVC.Controllers
             User u = new User();
             u.Name = Request["Name"];
             u.Password= Request["Password"];
-            User pro = ia.Login(u);
+            User user = ia.Login(u);
 
-            if (pro == null)
+            if (user == null)
             {
                 Session["name"] = null;
                 return RedirectToAction("WrongLogin");
             }
-            Session["name"] = pro.Name;
-            Session["id"] = pro.UID;
+            Session["name"] = user.Name;
+            Session["id"] = user.UID;
             return RedirectToAction("index", "Home");
         }
 

@@ -134,7 +134,7 @@ namespace EAD_PROJECT_MVC.Controllers
             return RedirectToAction("GetListOfProduct");
         }
 
-        public ActionResult AddProduct(Product u)
+        public ActionResult AddProduct(Product p)
         {
             return View();
         }
@@ -149,12 +149,12 @@ namespace EAD_PROJECT_MVC.Controllers
         public ActionResult UpdateProduct(int id)
         {
 
-            Product u = ia.FindProductById(id);
-            if (u == null)
+            Product p = ia.FindProductById(id);
+            if (p == null)
             {
                 return HttpNotFound();
             }
-            return View(u);
+            return View(p);
         }
 
         [HttpPost]

@@ -12,10 +12,10 @@ namespace EAD_PROJECT_MVC.Models
         /// <summary>
         /// The int names the record to overwrite with the values from the given object.
         /// </summary>
-        void UpdateUser(int i, User u);
-        void UpdateProduct(int i, Product p);
+        void UpdateUser(int id, User u);
+        void UpdateProduct(int id, Product p);
         void DeleteUser(User u);
-        void DeleteProducts(Product u);
+        void DeleteProducts(Product p);
         void AddProduct(Product p);
         void AddUser(User u);
     }
