@@ -14,25 +14,17 @@ namespace EAD_PROJECT_MVC.Models
         }
         public void updatePet(Pet pet)
         {
-            try
-            {
-                Pet p = mdb.Pets.Find(pet.PID);
-                p.Name = pet.Name;
-                p.Type = pet.Type;
-                p.Catagory = pet.Catagory;
-                p.Date = pet.Date;
-                p.Desciption = pet.Desciption;
-                p.iconImage = pet.iconImage;
-                p.Imgae = pet.Imgae;
-                p.price = pet.price;
-                mdb.SaveChanges();
-                mdb.Dispose();
-            }
-            catch (Exception e)
-            {
-                e.StackTrace.ToString();
-                throw;
-            }
+            Pet p = mdb.Pets.Find(pet.PID);
+            p.Name = pet.Name;
+            p.Type = pet.Type;
+            p.Catagory = pet.Catagory;
+            p.Date = pet.Date;
+            p.Desciption = pet.Desciption;
+            p.iconImage = pet.iconImage;
+            p.Imgae = pet.Imgae;
+            p.price = pet.price;
+            mdb.SaveChanges();
+            mdb.Dispose();
 
         }
         public void addPet(Pet pet)

@@ -30,42 +30,28 @@ namespace EAD_PROJECT_MVC.Models
         }
         public void UpdateProduct(int id, Product p)
         {
-            try
-            {
-                Product up = db.Products.Find(id);
-                up.Catagory = p.Catagory;
-                up.Desciption = p.Desciption;
-                up.iconImage = p.iconImage;
-                up.Imgae = p.Imgae;
-                up.Name = p.Name;
-                up.price = p.price;
-                up.Type = p.Type;
+            Product up = db.Products.Find(id);
+            up.Catagory = p.Catagory;
+            up.Desciption = p.Desciption;
+            up.iconImage = p.iconImage;
+            up.Imgae = p.Imgae;
+            up.Name = p.Name;
+            up.price = p.price;
+            up.Type = p.Type;
 
-                db.SaveChanges();
-                db.Dispose();
-            }
-            catch(Exception)
-            {
-                throw;
-            }
+            db.SaveChanges();
+            db.Dispose();
         }
         public void UpdateUser(int id, User ne)
         {
-            try
-            {
-                User us = db.Users.Find(id);
+            User us = db.Users.Find(id);
 
-                us.Password = ne.Password;
-                us.Name = ne.Name;
-                us.Email = ne.Email;
+            us.Password = ne.Password;
+            us.Name = ne.Name;
+            us.Email = ne.Email;
 
-                db.SaveChanges();
-                db.Dispose();
-            }
-            catch(Exception)
-            {
-                throw;
-            }
+            db.SaveChanges();
+            db.Dispose();
         }
 
         public void DeleteUser(User u)
